@@ -12,6 +12,11 @@ using zlib.Forms;
 
 namespace zlib
 {
+    /// <summary>
+    /// 脉冲计数结果：通道号与该通道在阈值线以上的脉冲个数
+    /// </summary>
+    public delegate void UpdataThresholdEventHandler(Dictionary<int, int> counts);
+
     public partial class Oscilloscope : UserControl
     {
         private UpdataThresholdEventHandler _updataThreshold;
@@ -1546,7 +1551,8 @@ namespace zlib
                                  int cButtons, int dwExtraInfo);
         private void cMenuItem_Count_Click(object sender, EventArgs e)
         {
-
+            _isShowThreshold = !_isShowThreshold;
+            Invalidate();
         }
         private void ShowThreshold(Graphics g)
         {
@@ -1556,10 +1562,37 @@ namespace zlib
             
             g.DrawLine(new Pen(Color.Blue,2), new PointF(_rectDiagram.X, y),
                 new PointF(_rectDiagram.Width+_rectDiagram.X, y));
-            ThresholdStatistical(y);
+            var counts = ThresholdStatistical(y);
+            var n = 0;
+            foreach (var chn in counts.Keys)
+            {
+                g.DrawString("CH" + chn + ": " + counts[chn], _fR, new SolidBrush(_parameter[chn].LinePen.Color),
+                    _rectDiagram.Right - 60, y - 14 * (counts.Count - n++));
+            }
         }
-        private void ThresholdStatistical(float threshold)
+        /// <summary>
+        /// For each shown channel, counts runs of at least _thresholdPoints consecutive visible
+        /// samples plotted above the line, with the value-to-pixel mapping of ShowPoint.
+        /// </summary>
+        private Dictionary<int, int> ThresholdStatistical(float threshold)
         {
+            var counts = new Dictionary<int, int>();
+            foreach (var chn in _parameter.Keys)
+            {
+                if (!_parameter[chn].IsShow) continue;
+                var yMax = _parameter[chn].VoltageScale * 3;
+                var yMin = -_parameter[chn].VoltageScale * 3;
+                int run = 0, count = 0;
+                for (int i = _refreshIndex; i < _refreshIndex + _showPointCount && i < _dicFData[chn].Count; i++)
+                {
+                    var y = (yMax - (_dicFData[chn][i] + _parameter[chn].YPosition)) / (yMax - yMin) * _rectDiagram.Height;
+                    run = y < threshold ? run + 1 : 0;
+                    if (run == _thresholdPoints) count++;
+                }
+                counts.Add(chn, count);
+            }
+            _updataThreshold?.Invoke(counts);
+            return counts;
         }
 
         /// <summary>

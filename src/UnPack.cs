@@ -82,7 +82,7 @@ namespace zlib
             if (_packAll.Count < (pack.Len + 4))
                 return null;
 
-            if (isCheckCrc)
+            if (isCheckCrc && IsCheckCRC)
             {
                 // The CRC follows the data and is computed over header, command, length and data,
                 // i.e. the first Len + 2 bytes.

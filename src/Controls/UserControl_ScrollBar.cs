@@ -10,7 +10,7 @@ namespace zlib.Controls
         public int Value
         {
             get{ return _value;}
-            set{ _value = value; _lastValue = value; this.Invalidate(); }
+            set{ _value = value; _lastValue = CurrentValue; this.Invalidate(); }
         }
         public int CurrentValue { get; set; } = 0;
         public float ShowPercent { get; set; } = 1f;

@@ -46,7 +46,7 @@ namespace zlib.Forms
         {
             while (!_isAbort)
             {
-                string reconnect = _tcpReg.Connect("203.0.113.10", 6666);
+                string reconnect = _tcpReg.Connect(Environment.GetEnvironmentVariable("ZLIB_REGISTER_SERVER") ?? "203.0.113.10", 6666);
                 if (reconnect.Contains("connected"))
                 {
                     AddLog("网络连接成功！");
