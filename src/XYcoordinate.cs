@@ -655,13 +655,10 @@ namespace zlib
             _showPointCount = _dicXData[0].Count;
 
 
-            if (_showPointCount != 0)
-            {
-                // One grid cell represents UnitDistanceX data units: a 60 px cell with
-                // UnitDistanceX 1000 gives 0.06 px per unit.
-                _perHorPoint = _gridWidth / UnitDistanceX;
-                _perVerPoint = _gridHeight / UnitDistanceY;
-            }
+            // One grid cell represents UnitDistanceX data units: a 60 px cell with
+            // UnitDistanceX 1000 gives 0.06 px per unit.
+            _perHorPoint = _gridWidth / UnitDistanceX;
+            _perVerPoint = _gridHeight / UnitDistanceY;
         }
 
         private void CalculateDiagramRectangle()
@@ -807,9 +804,7 @@ namespace zlib
                     for (int j = 0; j < _dicXData[i].Count; j++)
                     {
                         pointsX = (int) (_dicXData[i][j] * _perHorPoint) + _centerPoint.X;
-                        // Positive Y is added to the pixel Y, so larger values plot lower on
-                        // screen.
-                        pointsY = (int) (_dicYData[i][j] * _perVerPoint) + _centerPoint.Y;
+                        pointsY = _centerPoint.Y - (int) (_dicYData[i][j] * _perVerPoint);
                         listPoints.Add(new Point(pointsX, pointsY));
                     }
 

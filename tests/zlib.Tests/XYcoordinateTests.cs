@@ -7,7 +7,8 @@ namespace zlib.Tests
 {
     /// <summary>
     /// The scatter chart on a 532 x 417 control: a 500 x 400 plot from x 31 and y 1, ten 50 x 40
-    /// cells, the origin at (281, 201); a cell is UnitDistanceX / UnitDistanceY = 1000.
+    /// cells, the origin at (281, 201), positive y upward; a cell is UnitDistanceX / UnitDistanceY
+    /// = 1000.
     /// </summary>
     public class XYcoordinateTests
     {
@@ -25,12 +26,22 @@ namespace zlib.Tests
             chart.AddData(1, new[] { -2000f }.ToList(), new[] { 1000f }.ToList());
             var bmp = Ui.Render(chart);
             Assert.True(DrawnNear(bmp, chart.Chn0Brush, 331, 201));
-            Assert.True(DrawnNear(bmp, chart.Chn1Brush, 181, 241));
+            Assert.True(DrawnNear(bmp, chart.Chn1Brush, 181, 161));
             Assert.False(DrawnNear(bmp, chart.Chn1Brush, 331, 201));
             Assert.Equal(0, Ui.Count(bmp, Color.Red, new Rectangle(329, 199, 9, 9)));
 
             chart.MarkPoint(0, 0);
             Assert.True(Ui.Count(Ui.Render(chart), Color.Red, new Rectangle(329, 199, 9, 9)) > 4);
+        }
+
+        [Fact]
+        public void PointsOfChannelOneAloneAreDrawnAtTheirScale()
+        {
+            var chart = NewChart();
+            chart.AddData(1, -200, 100);
+            var bmp = Ui.Render(chart);
+            Assert.True(DrawnNear(bmp, chart.Chn1Brush, 271, 197));
+            Assert.False(DrawnNear(bmp, chart.Chn1Brush, 81, 101));
         }
 
         [Fact]
@@ -44,8 +55,8 @@ namespace zlib.Tests
             Assert.Equal(8, chart.GridHorCount);
             Assert.Equal(8, chart.GridVerCount);
             var bmp = Ui.Render(chart);
-            Assert.True(DrawnNear(bmp, chart.Chn0Brush, 343, 251));
-            Assert.False(DrawnNear(bmp, chart.Chn0Brush, 331, 241));
+            Assert.True(DrawnNear(bmp, chart.Chn0Brush, 343, 151));
+            Assert.False(DrawnNear(bmp, chart.Chn0Brush, 331, 161));
         }
 
         [Fact]
