@@ -652,9 +652,6 @@ namespace zlib
         {
             _refreshIndex = 0;
 
-            _showPointCount = _dicXData[0].Count;
-
-
             // One grid cell represents UnitDistanceX data units: a 60 px cell with
             // UnitDistanceX 1000 gives 0.06 px per unit.
             _perHorPoint = _gridWidth / UnitDistanceX;
