@@ -45,7 +45,7 @@ namespace zlib.Controls
                 this.CurrentValue = 0;
                 this.ShowPercent = 1;
             }
-            ShowPercent = (float)this.Height / (float)this.Value;
+            else ShowPercent = (float)this.Height / (float)this.Value;
             int rHeight =(int)(this.Height * ShowPercent -6f);
             if (rHeight < 15) rHeight = 15;
             int locationY = (int)((float)(this.Height * this.CurrentValue) / (float)this.Value + 3f);
@@ -59,9 +59,10 @@ namespace zlib.Controls
             if (LockBaseColor)
             {
                 this.BackColor = zColorBase.GetHigherColor(zColorBase.BackColor);
+                _barBrush.Dispose();
                 _barBrush = new SolidBrush(zColorBase.GetHigherColor(this.BackColor));
             }
-            if (_isMouseEnter) _barBrush = new SolidBrush(zColorBase.GetHigherColor(zColorBase.GetHigherColor(zColorBase.GetHigherColor(zColorBase.GetHigherColor(this.BackColor)))));
+            if (_isMouseEnter) { _barBrush.Dispose(); _barBrush = new SolidBrush(zColorBase.GetHigherColor(zColorBase.GetHigherColor(zColorBase.GetHigherColor(zColorBase.GetHigherColor(this.BackColor))))); }
             CalcLocation();
             e.Graphics.FillRectangle(_barBrush, _recBar);
         }
