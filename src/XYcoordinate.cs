@@ -390,7 +390,7 @@ namespace zlib
                     return true;
             }
 
-            return false;
+            return base.ProcessCmdKey(ref msg, keyData);
         }
 
         protected override void WndProc(ref Message m)
@@ -485,9 +485,8 @@ namespace zlib
             if (_isExport) return;
             _refreshTimer.Enabled = false;
             // For a new key the caller's list itself is stored, not a copy, so later changes to it
-            // by the caller show up in the chart. X and Y are appended independently; unequal
-            // lengths make CalculateHorData throw, which its catch swallows, leaving that channel
-            // and later ones unplotted.
+            // by the caller show up in the chart. X and Y are appended independently; with unequal
+            // lengths CalculateHorData plots only the complete pairs.
             if (!_dicXData.Keys.Contains(chn))
                 _dicXData.Add(chn, xData);
             else
@@ -551,21 +550,19 @@ namespace zlib
             }
 
             _isRefresh = false;
-            // Uses channel 0's count even when chn is another channel, so this throws
-            // KeyNotFoundException until channel 0 has been added. E.g. 20480 samples at 10240 Hz
-            // give 2000 ms.
-            float zoomSecond = (_dicFData[0].Count) / (Frequency) * 1000;
+            // Buffered duration of this channel, e.g. 20480 samples at 10240 Hz give 2000 ms.
+            float zoomSecond = (_dicFData[chn].Count) / (Frequency) * 1000;
             if (zoomSecond > TimeScale * 10 && TimeScale > 0)
             {
                 // Window of TimeScale/100 seconds of samples, rounded, plus one: TimeScale 10 at
                 // 10240 Hz gives 1024 + 1 = 1025 points.
                 _showPointCount = (int) ((TimeScale / 100 * Frequency) + 0.5) + 1;
-                _refreshIndex = _dicFData[0].Count - _showPointCount;
+                _refreshIndex = _dicFData[chn].Count - _showPointCount;
             }
             else
             {
                 _refreshIndex = 0;
-                _showPointCount = _dicFData[0].Count;
+                _showPointCount = _dicFData[chn].Count;
             }
 
             if (_showPointCount != 0)
@@ -798,15 +795,13 @@ namespace zlib
                 for (int i = 0; i < 4; i++)
                 {
                     List<Point> listPoints = new List<Point>();
-                    for (int j = 0; j < _dicXData[i].Count; j++)
+                    for (int j = 0; j < Math.Min(_dicXData[i].Count, _dicYData[i].Count); j++)
                     {
                         pointsX = (int) (_dicXData[i][j] * _perHorPoint) + _centerPoint.X;
                         pointsY = _centerPoint.Y - (int) (_dicYData[i][j] * _perVerPoint);
                         listPoints.Add(new Point(pointsX, pointsY));
                     }
 
-                    // The catch below hides index errors; channels after the failing one are not
-                    // added, so DrawData skips them.
                     if (!_dicShowScatter.Keys.Contains(i))
                         _dicShowScatter.Add(i, new List<Point>());
                     _dicShowScatter[i].AddRange(listPoints);
@@ -869,10 +864,8 @@ namespace zlib
                     var str = (value * (i - (GridHorCount / 2))).ToString(ScaleFormat);
                     //获取字符串长度
                     var sizef = g.MeasureString(str, _fontZuobiao);
-                    // Integer division of width by cell count: a 465 px width over 10 cells places
-                    // labels every 46 px, drifting from the float grid lines by up to 4.5 px at
-                    // the right.
-                    g.DrawString(str, _fontZuobiao, _brushR, (_rectDiagram.Width / (_pointfsHorizontalZuobiao.Count - 1)) * i + _leftTextWeith - sizef.Width / 2, _rectDiagram.Bottom - 1);
+                    // Centred under its grid line.
+                    g.DrawString(str, _fontZuobiao, _brushR, _pointfsHorizontalZuobiao[i].X - sizef.Width / 2, _rectDiagram.Bottom - 1);
                 }
             }
         }
@@ -913,10 +906,8 @@ namespace zlib
 
                 for (int j = 0; j < DivisionCountHor; j++)
                 {
-                    // Ticks along the center vertical axis step by _gridLittleWidth, not
-                    // _gridLittleHeight, so they align only when the cells are square.
-                    g.DrawLine(_penDash, centerHor.X - IshortLineLength / 2 + 1, pointfVer.Y + _gridLittleWidth * j,
-                        centerHor.X + IshortLineLength / 2, pointfVer.Y + _gridLittleWidth * j);
+                    g.DrawLine(_penDash, centerHor.X - IshortLineLength / 2 + 1, pointfVer.Y + _gridLittleHeight * j,
+                        centerHor.X + IshortLineLength / 2, pointfVer.Y + _gridLittleHeight * j);
                 }
             }
 
@@ -961,8 +952,9 @@ namespace zlib
                         break;
                 }
                 
-                for (int j = 0; j < _dicShowScatter[listChns[i]].Count; j++)
-                    g.DrawEllipse(new Pen(brush, 2), _dicShowScatter[i][j].X, _dicShowScatter[i][j].Y, 1, 1);
+                using (var pen = new Pen(brush, 2))
+                    for (int j = 0; j < _dicShowScatter[listChns[i]].Count; j++)
+                        g.DrawEllipse(pen, _dicShowScatter[i][j].X, _dicShowScatter[i][j].Y, 1, 1);
             }
 
             foreach (var item in _dicMarkPoint.Keys)
@@ -973,8 +965,9 @@ namespace zlib
                     {
                         // Mark indexes refer to positions in _dicShowScatter, i.e. the order
                         // points were added to that channel.
-                        g.DrawEllipse(new Pen(Brushes.Red, 4), _dicShowScatter[item][index].X,
-                            _dicShowScatter[item][index].Y, 4, 4);
+                        using (var pen = new Pen(Brushes.Red, 4))
+                            g.DrawEllipse(pen, _dicShowScatter[item][index].X,
+                                _dicShowScatter[item][index].Y, 4, 4);
                     }
                 }
             }

@@ -1,3 +1,4 @@
+using System;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
@@ -42,6 +43,30 @@ namespace zlib.Tests
             var bmp = Ui.Render(chart);
             Assert.True(DrawnNear(bmp, chart.Chn1Brush, 271, 197));
             Assert.False(DrawnNear(bmp, chart.Chn1Brush, 81, 101));
+        }
+
+        [Fact]
+        public void SamplesOfAnyChannelAreTakenBeforeChannelZero()
+        {
+            var chart = NewChart();
+            chart.AddaData(1, new[] { 1f, 2f }.ToList(), true);
+            Assert.Equal(2, Ui.Field<int>(chart, "_showPointCount"));
+        }
+
+        [Fact]
+        public void ShortcutKeysPassThroughTheChartToTheFormsMenu()
+        {
+            var chart = NewChart();
+            var saved = false;
+            var menu = new MenuStrip();
+            menu.Items.Add(new ToolStripMenuItem("保存", null, (s, e) => saved = true) { ShortcutKeys = Keys.Control | Keys.S });
+            var form = new Form { MainMenuStrip = menu };
+            form.Controls.Add(menu);
+            form.Controls.Add(chart);
+            var msg = Message.Create(chart.Handle, 0x100, (IntPtr)Keys.S, IntPtr.Zero);
+            Assert.True((bool)Ui.Call(chart, "ProcessCmdKey", msg, Keys.Control | Keys.S));
+            Assert.True(saved);
+            form.Dispose();
         }
 
         [Fact]
