@@ -108,23 +108,26 @@ namespace zlib
         /// <param name="e"></param>
         private void serialPort_DataReceived(object sender, SerialDataReceivedEventArgs e)
         {
-            //处理接收的原始数据
-            int n = _serialPort.BytesToRead;
-            int iReadCount = 0;
-            byte[] buf = new byte[n];  //声明一个临时数组存储当前来的串口数据
-            // Read may return fewer than n bytes, yet the whole buffer is still queued, so any
-            // unfilled tail goes in as zero bytes.
-            iReadCount=_serialPort.Read(buf, 0, n);  //读取缓冲数据
-
-            if (iReadCount <= 0)
+            // Reading and queuing happen under one lock, so chunks of events that overlap keep
+            // the order in which they were read.
+            lock (syncRoot)
             {
-                return;
-            }
+                //处理接收的原始数据
+                int n = _serialPort.BytesToRead;
+                int iReadCount = 0;
+                byte[] buf = new byte[n];  //声明一个临时数组存储当前来的串口数据
+                // Read may return fewer than n bytes; only those are queued.
+                iReadCount=_serialPort.Read(buf, 0, n);  //读取缓冲数据
 
-            //启动后台任务来处理收到的数据
-            BackgroundWorker bgworker = new BackgroundWorker();
-            bgworker.DoWork += bgWorker_DoWork;
-            bgworker.RunWorkerAsync(buf);
+                if (iReadCount <= 0)
+                {
+                    return;
+                }
+                Array.Resize(ref buf, iReadCount);
+
+                //转移收到的数据
+                bgWorker_DoWork(this, new DoWorkEventArgs(buf));
+            }
         }
         /// <summary>
         /// 转移数据

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Runtime.CompilerServices;
 using System.Timers;
 
 namespace zlib
@@ -36,6 +37,9 @@ namespace zlib
             _clearTimer.Enabled = true;
         }
 
+        // The timer runs on a pool thread; it, AddData and Unpack each hold the class's lock
+        // while they touch _packAll.
+        [MethodImpl(MethodImplOptions.Synchronized)]
         private static void _clearTimer_Elapsed(object sender, ElapsedEventArgs e)
         {
             if ((DateTime.Now - _lastDateTime).TotalMilliseconds > 200)
@@ -46,6 +50,7 @@ namespace zlib
         /// 添加
         /// </summary>
         /// <param name="lbData"></param>
+        [MethodImpl(MethodImplOptions.Synchronized)]
         public static void AddData(List<byte> lbData)
         {
             _lastDateTime = DateTime.Now;
@@ -56,6 +61,7 @@ namespace zlib
         /// 解包
         /// </summary>
         /// <returns>Pack类,失败返回null</returns>
+        [MethodImpl(MethodImplOptions.Synchronized)]
         public static object Unpack(bool isCheckCrc = true)
         {
             // Discards bytes until the 0xAA header is at index 0, resynchronising after noise.

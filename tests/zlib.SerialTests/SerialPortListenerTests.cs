@@ -82,6 +82,32 @@ namespace zlib.SerialTests
         }
 
         [Fact]
+        public void ABurstOfChunksArrivesWholeAndInOrder()
+        {
+            var listener = new SerialPortListener();
+            Assert.True(listener.OpenSerialPort($"{_dir}/a", 115200));
+            var sent = Enumerable.Range(0, 20000).Select(i => (byte)(i % 251 + 1)).ToArray();
+            var received = new List<byte>();
+            listener.receivedDataEvent = bytes => { lock (received) received.AddRange(bytes); };
+            var context = SynchronizationContext.Current;
+            SynchronizationContext.SetSynchronizationContext(null);
+            listener.Init();
+            SynchronizationContext.SetSynchronizationContext(context);
+
+            using (var peer = new SerialPort($"{_dir}/b", 115200))
+            {
+                peer.Open();
+                for (int i = 0; i < sent.Length; i += 20)
+                    peer.Write(sent, i, 20);
+                var until = DateTime.Now.AddSeconds(10);
+                while (DateTime.Now < until && received.Count < sent.Length)
+                    Thread.Sleep(20);
+            }
+            listener.CloseSerialPort();
+            lock (received) Assert.Equal(sent, received);
+        }
+
+        [Fact]
         public void OpeningNoPortFails()
         {
             var listener = new SerialPortListener();
