@@ -52,8 +52,8 @@ namespace zlib
         }
 
         /// <summary>
-        /// Returns the first column of the first row as text; if no row matches, ExecuteScalar
-        /// returns null and the resulting exception is turned into the "错误：" string.
+        /// Returns the first column of the first row as text, or null if no row matches; errors
+        /// come back as the "错误：" string.
         /// </summary>
         private static string ExeSQL(string sql, params SQLiteParameter[] parameters)//执行
         {
@@ -65,7 +65,7 @@ namespace zlib
                     // This command is never disposed; only the connection is, by the using block.
                     SQLiteCommand cmd = new SQLiteCommand(sql, conn);
                     cmd.Parameters.AddRange(parameters);
-                    return cmd.ExecuteScalar().ToString();
+                    return cmd.ExecuteScalar()?.ToString();
                 }
                 catch (Exception err)
                 {
@@ -82,6 +82,8 @@ namespace zlib
             if (DbPath.Substring(0, 1) == ".")
             {
                 fullPath = Application.StartupPath + DbPath.Remove(0, 1);
+                // Later connections open the file made here, not one beside the working folder.
+                DbPath = fullPath;
             }
             else { fullPath = DbPath; }
 
@@ -132,28 +134,28 @@ namespace zlib
             columnStreing = columnStreing.Remove(columnStreing.Length - 1);
 
             String sql = string.Format("CREATE TABLE {0}({1})", tableName, columnStreing);
-            // The connection is not disposed; on an exception it is left for the garbage
-            // collector.
-            SQLiteConnection sqliteConn = new SQLiteConnection(_dbPath);
-            try
+            using (SQLiteConnection sqliteConn = new SQLiteConnection(_dbPath))
             {
-                if (sqliteConn.State != ConnectionState.Open)
+                try
                 {
-                    sqliteConn.Open();
-                    SQLiteCommand sqliteCmd = new SQLiteCommand();
-                    sqliteCmd.Connection = sqliteConn;
-                    sqliteCmd.CommandText = sql;
-                    sqliteCmd.ExecuteNonQuery();
-                }
+                    if (sqliteConn.State != ConnectionState.Open)
+                    {
+                        sqliteConn.Open();
+                        SQLiteCommand sqliteCmd = new SQLiteCommand();
+                        sqliteCmd.Connection = sqliteConn;
+                        sqliteCmd.CommandText = sql;
+                        sqliteCmd.ExecuteNonQuery();
+                    }
 
-                sqliteConn.Close();
-                return string.Format("新建表{0} 成功！", tableName);
-            }
-            catch (Exception ex)
-            {
-                // Any error whose message contains "exists" is reported as the table already
-                // existing; other errors return the raw message.
-                return ex.Message.ToString().Contains("exists") ? string.Format("数据表{0} 已存在！", tableName) : ex.Message.ToString();
+                    sqliteConn.Close();
+                    return string.Format("新建表{0} 成功！", tableName);
+                }
+                catch (Exception ex)
+                {
+                    // Any error whose message contains "exists" is reported as the table already
+                    // existing; other errors return the raw message.
+                    return ex.Message.ToString().Contains("exists") ? string.Format("数据表{0} 已存在！", tableName) : ex.Message.ToString();
+                }
             }
         }
 
@@ -169,31 +171,33 @@ namespace zlib
             columnStreing = columnStreing.Remove(columnStreing.Length - 1);
 
             String sql = string.Format("CREATE TABLE {0}({1})", tableName, columnStreing);
-            SQLiteConnection sqliteConn = new SQLiteConnection(_dbPath);
-            try
+            using (SQLiteConnection sqliteConn = new SQLiteConnection(_dbPath))
             {
-                if (sqliteConn.State != ConnectionState.Open)
+                try
                 {
-                    sqliteConn.Open();
-                    SQLiteCommand sqliteCmd = new SQLiteCommand();
-                    sqliteCmd.Connection = sqliteConn;
-                    sqliteCmd.CommandText = sql;
-                    sqliteCmd.ExecuteNonQuery();
-                }
+                    if (sqliteConn.State != ConnectionState.Open)
+                    {
+                        sqliteConn.Open();
+                        SQLiteCommand sqliteCmd = new SQLiteCommand();
+                        sqliteCmd.Connection = sqliteConn;
+                        sqliteCmd.CommandText = sql;
+                        sqliteCmd.ExecuteNonQuery();
+                    }
 
-                sqliteConn.Close();
-                return string.Format("新建表{0} 成功！", tableName);
-            }
-            catch (Exception ex)
-            {
-                return ex.Message.ToString().Contains("exists") ? string.Format("数据表{0} 已存在！", tableName) : ex.Message.ToString();
+                    sqliteConn.Close();
+                    return string.Format("新建表{0} 成功！", tableName);
+                }
+                catch (Exception ex)
+                {
+                    return ex.Message.ToString().Contains("exists") ? string.Format("数据表{0} 已存在！", tableName) : ex.Message.ToString();
+                }
             }
         }
         #endregion
         #region 获取所有表
         /// <summary>
         /// Despite the name, every sqlite_master row is read, so index and trigger table names
-        /// appear too; duplicates are dropped. Any failure returns whatever was collected so far.
+        /// appear too; duplicates are dropped. Any failure returns null.
         /// </summary>
         public static List<String> GetAllTab()
         {
@@ -201,25 +205,28 @@ namespace zlib
             string st = "select name from sqlite_master where type='table' order by name;";
             try
             {
-                SQLiteConnection conn = new SQLiteConnection(_dbPath);
-                conn.Open();
-                string localHostSql = "select * from sqlite_master";
-                SQLiteCommand cmd = new SQLiteCommand(localHostSql, conn);
-                SQLiteDataAdapter da = new SQLiteDataAdapter(cmd);
-                DataSet ds = new DataSet();
-                da.Fill(ds);
-                DataTable dt = ds.Tables[0];
-                foreach (DataRow dr in dt.Rows)
+                using (SQLiteConnection conn = new SQLiteConnection(_dbPath))
                 {
-                    // Column 2 of sqlite_master is tbl_name.
-                    String name = dr[2].ToString();
-                    if (!ret.Contains(name))
-                        ret.Add(name);
+                    conn.Open();
+                    string localHostSql = "select * from sqlite_master";
+                    SQLiteCommand cmd = new SQLiteCommand(localHostSql, conn);
+                    SQLiteDataAdapter da = new SQLiteDataAdapter(cmd);
+                    DataSet ds = new DataSet();
+                    da.Fill(ds);
+                    DataTable dt = ds.Tables[0];
+                    foreach (DataRow dr in dt.Rows)
+                    {
+                        // Column 2 of sqlite_master is tbl_name.
+                        String name = dr[2].ToString();
+                        if (!ret.Contains(name))
+                            ret.Add(name);
+                    }
+                    conn.Close();
                 }
-                conn.Close();
             }
             catch
             {
+                return null;
             }
             return ret;
         }
@@ -287,18 +294,20 @@ namespace zlib
             // null.
             try
             {
-                SQLiteConnection conn = new SQLiteConnection(_dbPath);
-                conn.Open();
-                string localHostSql = string.Format("select * from {0} where {1} = @val",
-                    tab, key);
-                SQLiteCommand cmd = new SQLiteCommand(localHostSql, conn);
-                cmd.Parameters.Add(new SQLiteParameter("@val", val));
-                SQLiteDataAdapter da = new SQLiteDataAdapter(cmd);
-                DataSet ds = new DataSet();
-                da.Fill(ds);
-                DataTable dt = ds.Tables[0];
-                conn.Close();
-                return dt;
+                using (SQLiteConnection conn = new SQLiteConnection(_dbPath))
+                {
+                    conn.Open();
+                    string localHostSql = string.Format("select * from {0} where {1} = @val",
+                        tab, key);
+                    SQLiteCommand cmd = new SQLiteCommand(localHostSql, conn);
+                    cmd.Parameters.Add(new SQLiteParameter("@val", val));
+                    SQLiteDataAdapter da = new SQLiteDataAdapter(cmd);
+                    DataSet ds = new DataSet();
+                    da.Fill(ds);
+                    DataTable dt = ds.Tables[0];
+                    conn.Close();
+                    return dt;
+                }
             }
             catch
             {
@@ -327,16 +336,18 @@ namespace zlib
                 // column equals its value.
                 string st = string.Format("select * from {0} where ({1}) = ({2})",tab,Keys,Vals);
 
-                SQLiteConnection conn = new SQLiteConnection(_dbPath);
-                conn.Open();
-                SQLiteCommand cmd = new SQLiteCommand(st, conn);
-                cmd.Parameters.AddRange(parameters.ToArray());
-                SQLiteDataAdapter da = new SQLiteDataAdapter(cmd);
-                DataSet ds = new DataSet();
-                da.Fill(ds);
-                DataTable dt = ds.Tables[0];
-                conn.Close();
-                return dt;
+                using (SQLiteConnection conn = new SQLiteConnection(_dbPath))
+                {
+                    conn.Open();
+                    SQLiteCommand cmd = new SQLiteCommand(st, conn);
+                    cmd.Parameters.AddRange(parameters.ToArray());
+                    SQLiteDataAdapter da = new SQLiteDataAdapter(cmd);
+                    DataSet ds = new DataSet();
+                    da.Fill(ds);
+                    DataTable dt = ds.Tables[0];
+                    conn.Close();
+                    return dt;
+                }
             }
             catch
             {

@@ -49,7 +49,8 @@ namespace zlib.Tests
         {
             Assert.Null(SqLiteHelper.GetRecord("missing", "id", "1"));
             Assert.Equal("数据表dev 已存在！", SqLiteHelper.NewTable("dev", "id", new[] { "name" }));
-            Assert.StartsWith("错误：", SqLiteHelper.GetRecord("dev", "id", "42", "name"));
+            Assert.Null(SqLiteHelper.GetRecord("dev", "id", "42", "name"));
+            Assert.StartsWith("错误：", SqLiteHelper.GetRecord("dev", "id", "1", "missing"));
         }
     }
 }
