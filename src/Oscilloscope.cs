@@ -458,14 +458,17 @@ namespace zlib
                 }
             });
             // Trims each channel to MaxDataCount by dropping the oldest samples, bounding memory
-            // in long live runs.
-            for (int i = 0; i < 4; i++)
+            // in long live runs; on the UI thread, which paints and appends to the lists.
+            this.UIThreadInvoke(() =>
             {
-                if (_dicFData[i].Count > MaxDataCount)
+                for (int i = 0; i < 4; i++)
                 {
-                    _dicFData[i].RemoveRange(0, _dicFData[i].Count - MaxDataCount);
+                    if (_dicFData[i].Count > MaxDataCount)
+                    {
+                        _dicFData[i].RemoveRange(0, _dicFData[i].Count - MaxDataCount);
+                    }
                 }
-            }
+            });
         }
 
         /// <summary>
@@ -478,7 +481,7 @@ namespace zlib
             // Repaint only when AddData cleared the flag, so idle periods cost no redraws.
             if (!_isRefreshLive)
             {
-                Invalidate();
+                this.UIThreadBeginInvoke(Invalidate);
             }
             _isRefreshLive = true;
             // Re-enables mouse input that WndProc filters while _isMouseEnable is false.
@@ -646,16 +649,21 @@ namespace zlib
         }
         protected override void OnMouseClick(MouseEventArgs e)
         {
+            // The wheel passes its own event args (Delta ±1) here only to refresh; those are no click.
+            if (e.Delta == 0) base.OnMouseClick(e);
             UpdataReadPointIndex(e);
 
             UpdataData();
         }
         /// <summary>
-        /// Arrow keys step the reading cursor one sample while it stays inside the plot; returning
-        /// true keeps focus on the control.
+        /// Arrow keys step the reading cursor one sample while reading is on and it stays inside the
+        /// plot; returning true keeps focus on the control. With reading off they go to the focused
+        /// text box.
         /// </summary>
         protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
         {
+            if (cMenuItem_read.Text != "取消读数")
+                return base.ProcessCmdKey(ref msg, keyData);
             switch (keyData)
             {
                 case Keys.Right:
@@ -673,7 +681,7 @@ namespace zlib
                     }
                     return true;
             }
-            return false;
+            return base.ProcessCmdKey(ref msg, keyData);
         }
 
         protected override void WndProc(ref Message m)
@@ -754,19 +762,27 @@ namespace zlib
                 }
             }
 
-            FileStream fs =
+            // A folder that cannot be written leaves the settings unsaved; the control goes on.
+            try
+            {
+                using (FileStream fs =
 
-                new FileStream(Application.StartupPath + @"\Allconfig.dat",
+                    new FileStream(Application.StartupPath + @"\Allconfig.dat",
 
-                    FileMode.Create, FileAccess.Write, FileShare.None);
+                        FileMode.Create, FileAccess.Write, FileShare.None))
+                {
+                    XmlSerializer xs = new XmlSerializer(typeof(Config));
 
-            XmlSerializer xs = new XmlSerializer(typeof(Config));
+                    xs.Serialize(fs, config);
 
-            xs.Serialize(fs, config);
+                    fs.Flush();
 
-            fs.Flush();
-
-            fs.Close();
+                    fs.Close();
+                }
+            }
+            catch
+            {
+            }
         }
         #endregion
         public void AddData(int chn, List<float> fData, bool islive)
@@ -1405,6 +1421,7 @@ namespace zlib
                         g.DrawString((_indexCount + _refreshIndex).ToString(),
                         _fR, drawBrush,
                               _rectDiagram.Left + n * i + 32, _rectDiagram.Top + 20);
+                        drawBrush.Dispose();
                     }
                 }
                 catch (Exception)
@@ -1498,25 +1515,28 @@ namespace zlib
                     case ".set":
                         break;
                     case ".txt":
-                        var sw = new StreamWriter(saveFileDialog.FileName, false);
-                        for (int i = 0; i < print.Count; i++)
+                        using (var sw = new StreamWriter(saveFileDialog.FileName, false))
                         {
-                            sw.WriteLine("通道：" + print[i] + ", 采样率：" +Frequency + "Hz , " +
-                                         "点数：" + _dicFData[print[i]].Count);
-                            // Each value is written with nine decimals, one per line, after a
-                            // header line per channel.
-                            foreach (var d in _dicFData[print[i]])
+                            for (int i = 0; i < print.Count; i++)
                             {
-                                sw.WriteLine(d.ToString("f9"));
+                                sw.WriteLine("通道：" + print[i] + ", 采样率：" +Frequency + "Hz , " +
+                                             "点数：" + _dicFData[print[i]].Count);
+                                // Each value is written with nine decimals, one per line, after a
+                                // header line per channel.
+                                foreach (var d in _dicFData[print[i]])
+                                {
+                                    sw.WriteLine(d.ToString("f9"));
+                                }
                             }
+                            sw.Close();
                         }
-                        sw.Close();
                         break;
                 }
                 MessageBox.Show("转换完成！");
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageBox.Show("转换失败：" + ex.Message);
             }
             
             _isExport = false;
@@ -1560,14 +1580,16 @@ namespace zlib
             // at 301.
             var y = _rectDiagram.Height * _thresholdProportion + _rectDiagram.Y; //阈值纵坐标
             
-            g.DrawLine(new Pen(Color.Blue,2), new PointF(_rectDiagram.X, y),
-                new PointF(_rectDiagram.Width+_rectDiagram.X, y));
+            using (var pen = new Pen(Color.Blue, 2))
+                g.DrawLine(pen, new PointF(_rectDiagram.X, y),
+                    new PointF(_rectDiagram.Width+_rectDiagram.X, y));
             var counts = ThresholdStatistical(y);
             var n = 0;
             foreach (var chn in counts.Keys)
             {
-                g.DrawString("CH" + chn + ": " + counts[chn], _fR, new SolidBrush(_parameter[chn].LinePen.Color),
-                    _rectDiagram.Right - 60, y - 14 * (counts.Count - n++));
+                using (var brush = new SolidBrush(_parameter[chn].LinePen.Color))
+                    g.DrawString("CH" + chn + ": " + counts[chn], _fR, brush,
+                        _rectDiagram.Right - 60, y - 14 * (counts.Count - n++));
             }
         }
         /// <summary>

@@ -49,6 +49,23 @@ namespace zlib.Tests
         }
 
         [Fact]
+        public void SettingsThatCannotBeWrittenLeaveTheControlWorking()
+        {
+            var blocked = Path.Combine(Application.StartupPath, "Allconfig.dat");
+            File.Delete(blocked);
+            Directory.CreateDirectory(blocked);
+            try
+            {
+                var scope = new Oscilloscope();
+                Ui.Call(scope, "btn_auto_0_Click", null, null);
+            }
+            finally
+            {
+                Directory.Delete(blocked);
+            }
+        }
+
+        [Fact]
         public void ClearLeavesNoTraceAndNoData()
         {
             var scope = Ui.NewScope();
