@@ -258,7 +258,7 @@ namespace zlib
             get { return _timescale; }
             // Zero or negative values become 1e-6 ms/div so the divisions by TimeScale elsewhere
             // never see zero.
-            set { if (value <= 0) _timescale = (float)1e-6; else _timescale = value; }
+            set { if (value <= 0) _timescale = 1e-6f; else _timescale = value; }
         }
         #endregion
         private float _freq = 10240;
@@ -283,15 +283,14 @@ namespace zlib
             set
             {
                 _isShowDepartment = value;
-                var b = cMenuItem_Depart;
                 if (value)
-                    b.Text = "独立显示";
+                    cMenuItem_Depart.Text = "独立显示";
                 else
-                    b.Text = "混合显示";
+                    cMenuItem_Depart.Text = "混合显示";
                 // The menu text is set to the opposite label first, because the click handler
                 // toggles based on the current text; this leaves both the flag and the label
                 // consistent.
-                cMenuItem_Depart_Click(b, null);
+                cMenuItem_Depart_Click(cMenuItem_Depart, null);
                 Invalidate();
             }
         }
@@ -309,7 +308,7 @@ namespace zlib
                     _refreshTimerLive.Enabled = false;
                 }else
                 {
-                    _refreshTimerLive.Interval = (double)value;
+                    _refreshTimerLive.Interval = value;
                     _refreshTimerLive.Enabled = true;
                     _isNoDelay = false;
                 }                
@@ -600,7 +599,7 @@ namespace zlib
                 {
                     // The threshold is stored as a 0..1 fraction of plot height, so it stays in
                     // place when the control is resized.
-                    _thresholdProportion = (float)(e.Y-_rectDiagram.Y) / (float)_rectDiagram.Height;
+                    _thresholdProportion = (float)(e.Y-_rectDiagram.Y) / _rectDiagram.Height;
                     if (_thresholdProportion < 0) _thresholdProportion = 0;
                     if (_thresholdProportion > 1) _thresholdProportion = 1;
                 }
@@ -626,8 +625,7 @@ namespace zlib
 
                     // Repositions the window start near the pointer's sample so zoom follows the
                     // cursor.
-                    var d = (int)((e.X - _rectDiagram.Left + 0.5) / 2 / _perHorPoint + _refreshIndex);
-                    _refreshIndex = d;
+                    _refreshIndex = (int)((e.X - _rectDiagram.Left + 0.5) / 2 / _perHorPoint + _refreshIndex);
 
                     tb_timescale.Text = TimeScale.ToString();
                 }
@@ -803,7 +801,7 @@ namespace zlib
 
             // Buffered duration of channel 0 in ms; the window holds TimeScale*10 ms, so once data
             // exceeds it the view follows the newest samples.
-            var time = _dicFData[0].Count / (float)Frequency * 1000; //ms
+            var time = _dicFData[0].Count / Frequency * 1000; //ms
             if (time > TimeScale*10&&TimeScale>0)
             {
                 // Same sample-count rule as CalculateScale: 10 ms/div at 10240 Hz gives 1025
@@ -818,7 +816,7 @@ namespace zlib
                 _showPointCount = _dicFData[0].Count;
             }
             if(_showPointCount!=0)
-            _perHorPoint =(float)1/ (TimeScale / 100 * Frequency)*_rectDiagram.Width;
+            _perHorPoint =1/ (TimeScale / 100 * Frequency)*_rectDiagram.Width;
             
             // With no refresh interval set, each append repaints at once; otherwise the live timer
             // repaints when it sees _isRefreshLive cleared.
@@ -833,9 +831,7 @@ namespace zlib
         }
         public void ClearData()
         {
-            object sender = null;
-            EventArgs e = null;
-            cMenuItem_clear_Click(sender, e);
+            cMenuItem_clear_Click(null, null);
         }
         /// <summary>
         /// Busy-waits while pumping messages, so UI events can run re-entrantly during the wait.
@@ -846,8 +842,7 @@ namespace zlib
             double s;
             do
             {
-                var spand = DateTime.Now - now;
-                s = spand.TotalMilliseconds;
+                s = (DateTime.Now - now).TotalMilliseconds;
                 Application.DoEvents();
             } while (s < delayTime);
             return true;
@@ -1073,7 +1068,7 @@ namespace zlib
 
                         tempMax -= tempMin;
 
-                        tempMax /= (float)0.9;
+                        tempMax /= 0.9f;
 
                         _y_ShowMax = tempMax / 2;
 
@@ -1144,7 +1139,7 @@ namespace zlib
 
                             else
                                 x = _rectDiagram.Bottom;
-                            CheckPoint(list_p, new Point((int)y1, x), chnIds[k]);
+                            CheckPoint(list_p, new Point(y1, x), chnIds[k]);
                         }
                         else
                         {
@@ -1160,7 +1155,7 @@ namespace zlib
 
                                 var x1 = (int)(i * _perHorPoint + _rectDiagram.Left + 0.5);
 
-                                list_p.Add(new Point((int)x1, y));
+                                list_p.Add(new Point(x1, y));
                             }
                             else if (_refreshIndex + i + 1 < _dicFData[chnIds[k]].Count)
                             {
@@ -1406,8 +1401,8 @@ namespace zlib
                         // Index past the data end throws; the catch skips that channel's readout.
                         y1 = _dicFData[i][_indexCount + _refreshIndex];
 
-                        y1 = (float)(((yMax - (y1 + _parameter[i].YPosition)) / (yMax - yMin)) * (_rectDiagram.Height));
-                        g.DrawEllipse(_penR, x - 3, (float)y1 - 3, 6, 6);
+                        y1 = (yMax - (y1 + _parameter[i].YPosition)) / (yMax - yMin) * _rectDiagram.Height;
+                        g.DrawEllipse(_penR, x - 3, y1 - 3, 6, 6);
                         Brush drawBrush =
                         new SolidBrush(_parameter[i].LinePen.Color);
 
@@ -1444,10 +1439,8 @@ namespace zlib
                 return;
             //数据读取计算
 
-            float x = e.X/_perHorPoint;
-
             // Rounded to the nearest sample, capped at the window length.
-            _indexCount = (int)Math.Round(x);
+            _indexCount = (int)Math.Round(e.X/_perHorPoint);
 
             if (_indexCount      > _showPointCount) _indexCount = _showPointCount;
         }
@@ -1474,7 +1467,6 @@ namespace zlib
         {
             var chn = _parameter.Keys.ToList();
             var print = new List<int>();
-            var chnIds = new List<Point>();
             for (int i = 0; i < chn.Count; i++)
             {
                 if (_parameter[chn[i]].IsShow)
@@ -1495,12 +1487,10 @@ namespace zlib
                 saveFileDialog.FilterIndex = 1;
                 saveFileDialog.RestoreDirectory = true;
 
-                string name;
                 // Default file name carries node, sample rate, point count of the first shown
                 // channel and time of day; colons are replaced because they are not allowed in
                 // file names.
-                name = "N" + NodeID + "_采样率" + Frequency + "Hz_" + _dicFData[print[0]].Count + "点_" + DateTime.Now.ToLongTimeString().Replace(':', '_');
-                saveFileDialog.FileName = name;
+                saveFileDialog.FileName = "N" + NodeID + "_采样率" + Frequency + "Hz_" + _dicFData[print[0]].Count + "点_" + DateTime.Now.ToLongTimeString().Replace(':', '_');
 
                 if (saveFileDialog.ShowDialog() != DialogResult.OK)
                 {
@@ -1624,8 +1614,7 @@ namespace zlib
         {
             try
             {
-                var a=float.Parse(tb_timescale.Text);
-                TimeScale = a;
+                TimeScale = float.Parse(tb_timescale.Text);
                 UpdataData();
             }
             catch
@@ -1638,8 +1627,7 @@ namespace zlib
         {
             try
             {
-                var a = float.Parse(tb_volscale_0.Text);
-                _parameter[0].VoltageScale = a;
+                _parameter[0].VoltageScale = float.Parse(tb_volscale_0.Text);
                 UpdataData();
             }
             catch
@@ -1652,8 +1640,7 @@ namespace zlib
         {
             try
             {
-                var a = float.Parse(tb_position_0.Text);
-                _parameter[0].YPosition = a;
+                _parameter[0].YPosition = float.Parse(tb_position_0.Text);
                 UpdataData();
             }
             catch
@@ -1666,8 +1653,7 @@ namespace zlib
         {
             try
             {
-                var a = float.Parse(tb_volscale_1.Text);
-                _parameter[1].VoltageScale = a;
+                _parameter[1].VoltageScale = float.Parse(tb_volscale_1.Text);
                 UpdataData();
             }
             catch
@@ -1680,8 +1666,7 @@ namespace zlib
         {
             try
             {
-                var a = float.Parse(tb_position_1.Text);
-                _parameter[1].YPosition = a;
+                _parameter[1].YPosition = float.Parse(tb_position_1.Text);
                 UpdataData();
             }
             catch
@@ -1694,8 +1679,7 @@ namespace zlib
         {
             try
             {
-                var a = float.Parse(tb_volscale_2.Text);
-                _parameter[2].VoltageScale = a;
+                _parameter[2].VoltageScale = float.Parse(tb_volscale_2.Text);
                 UpdataData();
             }
             catch
@@ -1708,8 +1692,7 @@ namespace zlib
         {
             try
             {
-                var a = float.Parse(tb_position_2.Text);
-                _parameter[2].YPosition = a;
+                _parameter[2].YPosition = float.Parse(tb_position_2.Text);
                 UpdataData();
             }
             catch
@@ -1722,8 +1705,7 @@ namespace zlib
         {
             try
             {
-                var a = float.Parse(tb_volscale_3.Text);
-                _parameter[3].VoltageScale = a;
+                _parameter[3].VoltageScale = float.Parse(tb_volscale_3.Text);
                 UpdataData();
             }
             catch
@@ -1736,8 +1718,7 @@ namespace zlib
         {
             try
             {
-                var a = float.Parse(tb_position_3.Text);
-                _parameter[3].YPosition = a;
+                _parameter[3].YPosition = float.Parse(tb_position_3.Text);
                 UpdataData();
             }
             catch
