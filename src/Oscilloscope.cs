@@ -215,8 +215,7 @@ namespace zlib
         private PointF _pointR = new Point();
         private Pen _penR = new Pen(Color.White, 1);
         private Brush _brushR = Brushes.White;
-        readonly Font _fR = new Font("Verdana", 8, FontStyle.Regular);
-        private PointF _pR = new PointF(0, 0);
+        readonly Font _fontR = new Font("Verdana", 8, FontStyle.Regular);
         #endregion
         private readonly List<Brush> _listSignalBrush = new List<Brush>()
         {   Brushes.Black,
@@ -564,27 +563,27 @@ namespace zlib
             // view toward earlier samples.
             if (e.Button == MouseButtons.Left && _rectDiagram.Contains(_mouseDownPoint)) //滚动
             {
-                var temp = _refreshIndex;
+                var lastIndex = _refreshIndex;
                 // Pixels are converted to samples via width/_showPointCount; e.g. width 500
                 // showing 1000 points is 0.5 px per sample, so a 10 px drag moves 20 samples.
-                var h = (int)((e.X - _mouseDownPoint.X) / ((double)_rectDiagram.Width / _showPointCount));
+                var shift = (int)((e.X - _mouseDownPoint.X) / ((double)_rectDiagram.Width / _showPointCount));
                 // Clamp so the window never starts before sample 0 or runs past the last sample of
                 // channel 0, which serves as the length reference for all channels.
-                if ((_refreshIndex - h) < 0)
+                if ((_refreshIndex - shift) < 0)
                 {
                     _refreshIndex = 0;
                 }
-                else if ((_refreshIndex - h) > (_dicFData[0].Count - _showPointCount))
+                else if ((_refreshIndex - shift) > (_dicFData[0].Count - _showPointCount))
                 {
                     _refreshIndex = _dicFData[0].Count - _showPointCount;
                 }
                 else
                 {
-                    _refreshIndex -= h;                    
+                    _refreshIndex -= shift;                    
                 }
                 // The anchor moves only when the index actually changed, so slow drags under one
                 // sample's width keep accumulating until they cross a sample.
-                if (temp != _refreshIndex)
+                if (lastIndex != _refreshIndex)
                 {
                     _mouseDownPoint = e.Location;
                 }
@@ -594,8 +593,8 @@ namespace zlib
                 UpdataData();
                 // Distance in pixels between the pointer and the threshold line; within 10 px the
                 // drag also moves the threshold.
-                var l= Math.Abs(_rectDiagram.Y + _rectDiagram.Height*_thresholdProportion - e.Y);
-                if (_isShowThreshold&& l< 10)
+                var distance= Math.Abs(_rectDiagram.Y + _rectDiagram.Height*_thresholdProportion - e.Y);
+                if (_isShowThreshold&& distance< 10)
                 {
                     // The threshold is stored as a 0..1 fraction of plot height, so it stays in
                     // place when the control is resized.
@@ -665,14 +664,14 @@ namespace zlib
             switch (keyData)
             {
                 case Keys.Right:
-                    if (_pR.X < _rectDiagram.Right)
+                    if (_pointR.X < _rectDiagram.Right)
                     {
                         _indexCount++;
                         Invalidate();
                     }
                     return true;
                 case Keys.Left:
-                    if (_pR.X > _rectDiagram.Left)
+                    if (_pointR.X > _rectDiagram.Left)
                     {
                         _indexCount--;
                         Invalidate();
@@ -895,8 +894,8 @@ namespace zlib
         {
             // The plot area excludes the control panel on the right and a 1 px border; negative
             // sizes clamp to 0 when the control is very small.
-            var w = Width - 2 - panel_ctrl.Width;
-            var h = Height - 2;
+            var w = Width - 2 * MarginSpacing - panel_ctrl.Width;
+            var h = Height - 2 * MarginSpacing;
             if (w < 0)
             {
                 w = 0;
@@ -905,7 +904,7 @@ namespace zlib
             {
                 h = 0;
             }
-            _rectDiagram = new Rectangle(1, 1, w, h);
+            _rectDiagram = new Rectangle(MarginSpacing, MarginSpacing, w, h);
         }
 
 
@@ -942,7 +941,7 @@ namespace zlib
             }
             else
             {
-                _gridLittleHeight = _gridHeight / 5f;
+                _gridLittleHeight = _gridHeight / DivisionCountVer;
             }
         }
 
@@ -974,7 +973,7 @@ namespace zlib
             }
             else
             {
-                _gridLittleWidth = _gridWidth / 5f;
+                _gridLittleWidth = _gridWidth / DivisionCountHor;
             }
         }
         #endregion
@@ -1121,25 +1120,25 @@ namespace zlib
                         // instead of being clipped.
                         if (_showPointCount > _rectDiagram.Width * 8)
                         {
-                            var y1 = (int)(i * _perHorPoint + _rectDiagram.Left + 0.5);
+                            var x = (int)(i * _perHorPoint + _rectDiagram.Left + 0.5);
 
-                            int x;
+                            int y;
 
                             // Mapping example: ±300 range, p = 150, height 500 gives
                             // (300-150)/600*500 = 125 px from top. In separate mode each channel
                             // gets its own quarter of the height, offset by channel*Height/4.
                             if (p >= _y_ShowMin && p <= _y_ShowMax)
-                                x =
+                                y =
                                     IsShowDepartment
                                         ? (int)((_y_ShowMax - p) / (_y_ShowMax - _y_ShowMin) * _rectDiagram.Height / 4) +
                                           chnIds[k] * _rectDiagram.Height / 4
                                         : (int)((_y_ShowMax - p) / (_y_ShowMax - _y_ShowMin) * _rectDiagram.Height);
                             else if (p > _y_ShowMax)
-                                x = _rectDiagram.Top;
+                                y = _rectDiagram.Top;
 
                             else
-                                x = _rectDiagram.Bottom;
-                            CheckPoint(list_p, new Point(y1, x), chnIds[k]);
+                                y = _rectDiagram.Bottom;
+                            CheckPoint(list_p, new Point(x, y), chnIds[k]);
                         }
                         else
                         {
@@ -1343,14 +1342,14 @@ namespace zlib
 
                 // Left label is the window start time in ms: index/Frequency*1000; e.g. 10240 at
                 // 10240 Hz is 1000 ms.
-                g.DrawString((_refreshIndex / Frequency * 1000).ToString(ScaleFormat) + "ms     " + TimeScale + "ms/div", _fR, _brushR,
+                g.DrawString((_refreshIndex / Frequency * 1000).ToString(ScaleFormat) + "ms     " + TimeScale + "ms/div", _fontR, _brushR,
                     _rectDiagram.Left, _rectDiagram.Bottom - 15);
 
                 var txt = ((_refreshIndex + _showPointCount) / Frequency * 1000).ToString(ScaleFormat) + "ms";
 
-                var s = g.MeasureString(txt, _fR);
+                var s = g.MeasureString(txt, _fontR);
 
-                g.DrawString(txt, _fR,_brushR, _rectDiagram.Right - s.Width, _rectDiagram.Bottom - 15);
+                g.DrawString(txt, _fontR,_brushR, _rectDiagram.Right - s.Width, _rectDiagram.Bottom - 15);
             }
             catch (Exception)
             {
@@ -1379,8 +1378,8 @@ namespace zlib
             // The cursor X uses the same per-sample scale as the trace, so it sits on the sample
             // at _indexCount within the window.
             var x = _indexCount * _perHorPoint + _rectDiagram.Left;
-            var n = _rectDiagram.Width / 4;
-            _pR= new PointF(x,0);
+            var columnWidth = _rectDiagram.Width / 4;
+            _pointR= new PointF(x,0);
             _penR.DashStyle = DashStyle.Dash;
             g.DrawLine(_penR, new PointF(x, 0),
                 new PointF(x, Height));
@@ -1408,14 +1407,14 @@ namespace zlib
 
                         // Each channel's readout takes its own quarter-width column along the top.
                         g.DrawString("CH" + i + ": " + _dicFData[i][_indexCount + _refreshIndex].ToString(ScaleFormat)+"mV",
-                            _fR, drawBrush,
-                              _rectDiagram.Left +n*i, _rectDiagram.Top);
+                            _fontR, drawBrush,
+                              _rectDiagram.Left +columnWidth*i, _rectDiagram.Top);
                         g.DrawString(((_indexCount + _refreshIndex)/Frequency*1000).ToString(ScaleFormat) + "ms",
-                            _fR, drawBrush,
-                              _rectDiagram.Left + n * i+32, _rectDiagram.Top+10);
+                            _fontR, drawBrush,
+                              _rectDiagram.Left + columnWidth * i+32, _rectDiagram.Top+10);
                         g.DrawString((_indexCount + _refreshIndex).ToString(),
-                        _fR, drawBrush,
-                              _rectDiagram.Left + n * i + 32, _rectDiagram.Top + 20);
+                        _fontR, drawBrush,
+                              _rectDiagram.Left + columnWidth * i + 32, _rectDiagram.Top + 20);
                         drawBrush.Dispose();
                     }
                 }
@@ -1578,7 +1577,7 @@ namespace zlib
             foreach (var chn in counts.Keys)
             {
                 using (var brush = new SolidBrush(_parameter[chn].LinePen.Color))
-                    g.DrawString("CH" + chn + ": " + counts[chn], _fR, brush,
+                    g.DrawString("CH" + chn + ": " + counts[chn], _fontR, brush,
                         _rectDiagram.Right - 60, y - 14 * (counts.Count - n++));
             }
         }
