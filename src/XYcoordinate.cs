@@ -116,8 +116,7 @@ namespace zlib
         private PointF _pointR = new PointF();
         private Pen _penR = new Pen(Color.White, 1f);
         private Brush _brushR = Brushes.DarkCyan;
-        private readonly Font _fR = new Font("Verdana", 8, FontStyle.Regular);
-        private PointF _pR = new PointF(0, 0);
+        private readonly Font _fontR = new Font("Verdana", 8, FontStyle.Regular);
 
         private readonly List<Brush> _listSignalBrush = new List<Brush>()
             {Brushes.Black, Brushes.Maroon, Brushes.Red, Brushes.DarkRed, Brushes.Olive, Brushes.ForestGreen, Brushes.Green};
@@ -352,8 +351,8 @@ namespace zlib
             {
                 if (_rectDiagram.Contains(e.Location))
                 {
-                    GridHorCount += 1 * 2;
-                    GridVerCount += 1 * 2;
+                    GridHorCount += 2;
+                    GridVerCount += 2;
                 }
             }
 
@@ -367,7 +366,7 @@ namespace zlib
         }
 
         /// <summary>
-        /// Left/Right move _indexCount and repaint; the keys are always consumed while _pR lies
+        /// Left/Right move _indexCount and repaint; the keys are always consumed while _pointR lies
         /// inside the diagram, otherwise also consumed but with no effect.
         /// </summary>
         protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
@@ -375,14 +374,14 @@ namespace zlib
             switch (keyData)
             {
                 case Keys.Right: //方向键“右”的键码值
-                    if (_pR.X < _rectDiagram.Right)
+                    if (_pointR.X < _rectDiagram.Right)
                     {
                         _indexCount++;
                         this.Invalidate();
                     }
                     return true;
                 case Keys.Left: //方向键“左”的键码值
-                    if (_pR.X > _rectDiagram.Left)
+                    if (_pointR.X > _rectDiagram.Left)
                     {
                         _indexCount--;
                         this.Invalidate();
@@ -551,8 +550,8 @@ namespace zlib
 
             _isRefresh = false;
             // Buffered duration of this channel, e.g. 20480 samples at 10240 Hz give 2000 ms.
-            float zoomSecond = (_dicFData[chn].Count) / (Frequency) * 1000;
-            if (zoomSecond > TimeScale * 10 && TimeScale > 0)
+            float bufferedMs = (_dicFData[chn].Count) / (Frequency) * 1000;
+            if (bufferedMs > TimeScale * 10 && TimeScale > 0)
             {
                 // Window of TimeScale/100 seconds of samples, rounded, plus one: TimeScale 10 at
                 // 10240 Hz gives 1024 + 1 = 1025 points.
@@ -600,8 +599,7 @@ namespace zlib
             double s;
             do
             {
-                TimeSpan t = DateTime.Now - now;
-                s = t.TotalMilliseconds;
+                s = (DateTime.Now - now).TotalMilliseconds;
                 Application.DoEvents();
             } while (s < delayTime);
 
@@ -781,8 +779,6 @@ namespace zlib
         /// </summary>
         private void CalculateHorData()
         {
-            #region 2
-
             _dicShowScatter.Clear();
             _dicShowScatter.Add(0, new List<Point>());
             // The origin is the middle grid line plus a pan offset; with an odd grid count
@@ -810,8 +806,6 @@ namespace zlib
             catch
             {
             }
-
-            #endregion
         }
 
         #endregion
@@ -833,8 +827,6 @@ namespace zlib
             // Vertical labels run from +value*(n/2-1) at the top row down; e.g. 10 cells with
             // UnitDistanceY 1000 label 4000 down to -4000 at lines 1-9.
             float offset = _rectDiagram.Height / 40f;
-            //确定虚线的间隔
-            float xLittleDim = (float) _rectDiagram.Height / GridVerCount;
             var value = UnitDistanceY;
             for (var i = 1; i < GridVerCount; ++i)
             {
@@ -843,7 +835,7 @@ namespace zlib
                 //获取字符串长度
                 var sizef = g.MeasureString(str, _fontZuobiao);
                 g.DrawString(str, _fontZuobiao, _brushR, _rectDiagram.Left - sizef.Width,
-                    offset + xLittleDim * i - sizef.Height);
+                    offset + _gridHeight * i - sizef.Height);
             }
 
             value = UnitDistanceX;
@@ -904,7 +896,7 @@ namespace zlib
                         g.DrawLine(_penDash, pointfVer.X, pointfVer.Y, _rectDiagram.Right, pointfVer.Y);
                 }
 
-                for (int j = 0; j < DivisionCountHor; j++)
+                for (int j = 0; j < DivisionCountVer; j++)
                 {
                     g.DrawLine(_penDash, centerHor.X - IshortLineLength / 2 + 1, pointfVer.Y + _gridLittleHeight * j,
                         centerHor.X + IshortLineLength / 2, pointfVer.Y + _gridLittleHeight * j);
@@ -922,7 +914,7 @@ namespace zlib
                         g.DrawLine(_penDash, pointfHor.X, pointfHor.Y, pointfHor.X, _rectDiagram.Top);
                 }
 
-                for (int j = 0; j < DivisionCountVer; j++)
+                for (int j = 0; j < DivisionCountHor; j++)
                 {
                     g.DrawLine(_penDash, pointfHor.X + _gridLittleWidth * j, centerVer.Y - IshortLineLength / 2 + 1,
                         pointfHor.X + _gridLittleWidth * j, centerVer.Y + IshortLineLength / 2);
