@@ -45,10 +45,10 @@ namespace zlib.Controls
                 this.CurrentValue = 0;
                 this.ShowPercent = 1;
             }
-            else ShowPercent = (float)this.Height / (float)this.Value;
+            else ShowPercent = (float)this.Height / this.Value;
             int rHeight =(int)(this.Height * ShowPercent -6f);
             if (rHeight < 15) rHeight = 15;
-            int locationY = (int)((float)(this.Height * this.CurrentValue) / (float)this.Value + 3f);
+            int locationY = (int)((float)(this.Height * this.CurrentValue) / this.Value + 3f);
             if (locationY > this.Height - rHeight - 3) locationY = this.Height - rHeight - 3;
             _recBar = new Rectangle(1, locationY, 8, rHeight);
         }
@@ -92,16 +92,14 @@ namespace zlib.Controls
         protected override void OnMouseMove(MouseEventArgs e)
         {
             base.OnMouseMove(e);
-            float tmpPercent = 0;
             if (MouseButtons == MouseButtons.Left) 
             {
-                tmpPercent = e.Location.Y - _mouseDownLocationY;
-                this.CurrentValue = (int)(_lastValue + tmpPercent / ShowPercent);
+                this.CurrentValue = (int)(_lastValue + (e.Location.Y - _mouseDownLocationY) / ShowPercent);
                 if (CurrentValue < 0) CurrentValue = 0;
                 if (CurrentValue > this.Value) CurrentValue = this.Value;
                 try
                 {
-                    zScrollBarChengeEvent(((float)CurrentValue / (float)this.Value));
+                    zScrollBarChengeEvent((float)CurrentValue / this.Value);
                 }
                 catch 
                 {
@@ -137,7 +135,7 @@ namespace zlib.Controls
             _lastValue = this.CurrentValue;
             try
             {
-                zScrollBarChengeEvent(((float)CurrentValue / (float)this.Value));
+                zScrollBarChengeEvent((float)CurrentValue / this.Value);
             }
             catch
             {
