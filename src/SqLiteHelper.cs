@@ -154,7 +154,7 @@ namespace zlib
                 {
                     // Any error whose message contains "exists" is reported as the table already
                     // existing; other errors return the raw message.
-                    return ex.Message.ToString().Contains("exists") ? string.Format("数据表{0} 已存在！", tableName) : ex.Message.ToString();
+                    return ex.Message.Contains("exists") ? string.Format("数据表{0} 已存在！", tableName) : ex.Message;
                 }
             }
         }
@@ -189,7 +189,7 @@ namespace zlib
                 }
                 catch (Exception ex)
                 {
-                    return ex.Message.ToString().Contains("exists") ? string.Format("数据表{0} 已存在！", tableName) : ex.Message.ToString();
+                    return ex.Message.Contains("exists") ? string.Format("数据表{0} 已存在！", tableName) : ex.Message;
                 }
             }
         }
